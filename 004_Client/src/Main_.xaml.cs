@@ -497,7 +497,7 @@ namespace Client
                     info.GetBootTime(ref nboottime);  //OS开机时间，单位分钟
                     //实例化并返回主机状态VO对象
                     DataModels.PcStateDTO pc = new PcStateDTO(cpuFan, cpurate, cputemp, cpuuseage, freememoery, hddtemp, mbTemp, occumem,
-                0, nboottime, gputemp, pcDateTime, pcid);
+                0, nboottime, gputemp, pcDateTime, pcid, orgid);
                     return pc;
                 }
                 catch (Exception e)
@@ -599,7 +599,7 @@ namespace Client
             try
             {
                 var result = request.ConnectServer<Result<object>>("machine/pcState", typeof(PcStateDTO), typeof(Result<string>), URL
-                , new Object[] { pc.cpuFanRpm, pc.cpuRate, pc.cpuTemp, pc.cpuUsage, pc.freeMemory, pc.hdTemp, pc.mbTemp, pc.occupyMemory, postTime, pc.runtime, pc.vgaTemp, pc.pcDatetime, pc.pcId });
+                , new Object[] { pc.cpuFanRpm, pc.cpuRate, pc.cpuTemp, pc.cpuUsage, pc.freeMemory, pc.hdTemp, pc.mbTemp, pc.occupyMemory, postTime, pc.runtime, pc.vgaTemp, pc.pcDatetime, pc.pcId, pc.orgId });
                 log.Info($"{DateTime.Now} Send hardware message success");
                 postTime++;
             }
@@ -1007,7 +1007,7 @@ namespace Client
                 UpdateHardwareInfo();
                 SendInfoRepair();
                 var result = request.ConnectServer<Result<object>>("repair/addRepair", typeof(AddRepairDTO), typeof(Result<object>), URL
-             , new object[] { DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), pcid, Type, Text, telephone.Text, talk, 1 });
+             , new object[] { DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), pcid, Type, Text, telephone.Text, talk, 1, orgid });
                 if (result.code == "2005001")
                 {
                     orderNum.Content = result.data;
