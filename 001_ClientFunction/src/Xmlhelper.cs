@@ -40,10 +40,18 @@ namespace PSClient_final
 
         public void ChangedPhone(string text)
         {
+            SetXmlNode("Phone", text);
+        }
+
+        /// <summary>
+        /// Saves one setting, adding its node when the file has none.
+        /// </summary>
+        public void SetXmlNode(string name, string value)
+        {
             XmlDocument doc = new XmlDocument();
             doc.Load(path);
-            XmlElement node = doc.DocumentElement["Phone"] ?? (XmlElement)doc.DocumentElement.AppendChild(doc.CreateElement("Phone"));
-            node.InnerText = text;
+            XmlElement node = doc.DocumentElement[name] ?? (XmlElement)doc.DocumentElement.AppendChild(doc.CreateElement(name));
+            node.InnerText = value;
             doc.Save(path);
         }
 

@@ -2,6 +2,8 @@
 // what it is sent in memory and answers Result {code, data, msg} as the callers read it.
 // Start: dotnet run --project stubs/Server -- --urls http://127.0.0.1:5080
 using System.Collections.Concurrent;
+using System.Security.Cryptography;
+using System.Text;
 using System.Text.Json.Nodes;
 
 var app = WebApplication.CreateBuilder(args).Build();
@@ -11,6 +13,10 @@ var pcStates = new ConcurrentQueue<JsonObject>();
 var processes = new ConcurrentQueue<JsonObject>();
 var openRepairs = new ConcurrentDictionary<string, string>();
 var tokens = new ConcurrentDictionary<string, string>();
+var hardware = new ConcurrentDictionary<string, JsonObject>();
+var secrets = new ConcurrentDictionary<string, (string secret, string securityToken)>();
+var files = new ConcurrentDictionary<string, byte[]>();
+const string bucket = "pc-logs";
 int orderSeq = 0;
 
 object Result(string code, object data, string msg) => new { code, data, msg };
@@ -20,6 +26,12 @@ string BaseUrl(HttpRequest req) => $"{req.Scheme}://{req.Host}/";
 app.MapPost("/machine/pcState", (JsonObject body) =>
 {
     pcStates.Enqueue(body);
+    return Result("2001000", null, "success");
+});
+
+app.MapPost("/machine/hardwareInfo", (JsonObject body) =>
+{
+    hardware[Text(body, "pcId")] = body;
     return Result("2001000", null, "success");
 });
 
@@ -70,6 +82,54 @@ app.MapPost("/jwt/getJwt", (JsonObject body) =>
 {
     string token = tokens.GetOrAdd(Text(body, "pcId"), _ => Guid.NewGuid().ToString("N"));
     return Result("2000000", token, "success");
+});
+
+// The upload token: temporary credentials, with this server named as the OSS endpoint.
+app.MapPost("/file/getToken", (JsonObject body, HttpRequest req) =>
+{
+    string id = "STS." + Guid.NewGuid().ToString("N")[..16];
+    string secret = Convert.ToBase64String(RandomNumberGenerator.GetBytes(24));
+    string securityToken = Convert.ToBase64String(RandomNumberGenerator.GetBytes(32));
+    secrets[id] = (secret, securityToken);
+    var credentials = new { accessKeyId = id, accessKeySecret = secret, expiration = DateTime.UtcNow.AddHours(1).ToString("yyyy-MM-ddTHH:mm:ssZ"), securityToken };
+    var role = new { arn = "acs:ram::pc-client:role/upload", assumedRoleId = "upload:" + Text(body, "pcId") };
+    var token = new { assumeRoleResponse = new { assumedRoleUser = role, credentials, requestId = Text(body, "requestId") }, bucket, endPoint = req.Host.ToString() };
+    return Result("2004000", token, "success");
+});
+
+// The OSS upload: a PUT signed with the token's credentials keeps the file, served back by GET.
+app.MapPut("/{bucketName}/{**key}", async (string bucketName, string key, HttpRequest req) =>
+{
+    string auth = req.Headers.Authorization.ToString();
+    string id = auth.StartsWith("OSS ") && auth.Contains(':') ? auth[4..auth.LastIndexOf(':')] : "";
+    string securityToken = req.Headers["x-oss-security-token"].ToString();
+    if (bucketName != bucket || !secrets.TryGetValue(id, out var issued) || issued.securityToken != securityToken)
+    {
+        return Results.StatusCode(403);
+    }
+    string toSign = $"PUT\n{req.Headers.ContentMD5}\n{req.ContentType}\n{req.Headers.Date}\nx-oss-security-token:{securityToken}\n/{bucketName}/{key}";
+    string signature = Convert.ToBase64String(HMACSHA1.HashData(Encoding.UTF8.GetBytes(issued.secret), Encoding.UTF8.GetBytes(toSign)));
+    if (auth != $"OSS {id}:{signature}")
+    {
+        return Results.StatusCode(403);
+    }
+    using var content = new MemoryStream();
+    await req.Body.CopyToAsync(content);
+    files[$"{bucketName}/{key}"] = content.ToArray();
+    req.HttpContext.Response.Headers.ETag = $"\"{Convert.ToHexString(MD5.HashData(content.ToArray()))}\"";
+    return Results.Ok();
+});
+
+app.MapGet("/{bucketName}/{**key}", (string bucketName, string key) =>
+    files.TryGetValue($"{bucketName}/{key}", out var content) ? Results.Bytes(content, "text/xml") : Results.NotFound());
+
+// The upload report: answers with the URL of the file it keeps there.
+app.MapPost("/file/uploadFile", (JsonObject body) =>
+{
+    string path = Uri.TryCreate(Text(body, "fileUrl"), UriKind.Absolute, out var url) ? url.AbsolutePath.TrimStart('/') : "";
+    return files.ContainsKey(Uri.UnescapeDataString(path))
+        ? Result("2004001", Text(body, "fileUrl"), "success")
+        : Result("4004001", null, "no file was uploaded at that URL");
 });
 
 app.Run();
