@@ -12,7 +12,7 @@ public class CommonFun
     /// </summary>
     public static string Byte2String(byte[] buff)
     {
-    	return Marshal.PtrToStringAuto(Marshal.UnsafeAddrOfPinnedArrayElement(Encoding.Convert(Encoding.Unicode, Encoding.Unicode, buff),0));
+    	return Marshal.PtrToStringUni(Marshal.UnsafeAddrOfPinnedArrayElement(Encoding.Convert(Encoding.Unicode, Encoding.Unicode, buff),0));
     }
     /// <summary>
     /// Creates a new T1 and fills it from inStruct by field position: the i-th public field of T2

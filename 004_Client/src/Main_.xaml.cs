@@ -27,7 +27,7 @@ using System.Net.NetworkInformation;
 using System.Diagnostics.Eventing.Reader;
 using System.Windows.Documents;
 using VelveNix;
-using HWInfoDll;
+using HWInfoSDKDll;
 using System.Windows.Forms.Integration;
 using Client;
 namespace Client
