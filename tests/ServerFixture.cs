@@ -10,14 +10,16 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Starts the server replacement (stubs/Server) on a free loopback port and lays software.xml
-    /// one folder above the test assembly, where Xmlhelper reads it.
+    /// Starts the server replacement (stubs/Server) on a free loopback port, offering the client
+    /// package in Package as version 2.0.0, and lays software.xml one folder above the test
+    /// assembly, where Xmlhelper reads it.
     /// </summary>
     public class ServerFixture : IDisposable
     {
         public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
         public static readonly string SettingsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "software.xml");
         public readonly string URL;
+        public readonly string Package = Path.Combine(Path.GetTempPath(), "client-package-" + Guid.NewGuid().ToString("N"));
         private readonly Process server;
 
         public ServerFixture()
@@ -28,8 +30,12 @@ namespace Tests
             probe.Stop();
             URL = "http://127.0.0.1:" + port + "/";
 
+            Directory.CreateDirectory(Path.Combine(Package, "lang"));
+            File.WriteAllText(Path.Combine(Package, "FennotixClient.exe"), "client 2.0.0");
+            File.WriteAllText(Path.Combine(Package, "lang", "zh-CN.txt"), "语言 2.0.0");
+
             string dll = Path.Combine(Root, "stubs", "Server", "bin", "Debug", "net10.0", "Server.dll");
-            server = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --urls " + URL)
+            server = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --urls " + URL + " --UpdatePackage \"" + Package + "\" --UpdateVersion 2.0.0")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -68,6 +74,7 @@ namespace Tests
         {
             server.Kill();
             server.WaitForExit();
+            Directory.Delete(Package, true);
         }
     }
 

@@ -1,7 +1,9 @@
 // Replacement of the vendor's server that the client (004) and the updater (005) talk to. It keeps
 // what it is sent in memory and answers Result {code, data, msg} as the callers read it.
 // Start: dotnet run --project stubs/Server -- --urls http://127.0.0.1:5080
+//        [--UpdatePackage <folder of the newest client> --UpdateVersion <its version>]
 using System.Collections.Concurrent;
+using System.IO.Compression;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json.Nodes;
@@ -17,6 +19,16 @@ var hardware = new ConcurrentDictionary<string, JsonObject>();
 var secrets = new ConcurrentDictionary<string, (string secret, string securityToken)>();
 var files = new ConcurrentDictionary<string, byte[]>();
 const string bucket = "pc-logs";
+
+// the newest client package: the folder given at start, zipped
+string updateVersion = app.Configuration["UpdateVersion"];
+byte[] updatePackage = null;
+if (app.Configuration["UpdatePackage"] is string packageDir)
+{
+    using var zip = new MemoryStream();
+    ZipFile.CreateFromDirectory(packageDir, zip);
+    updatePackage = zip.ToArray();
+}
 int orderSeq = 0;
 
 object Result(string code, object data, string msg) => new { code, data, msg };
@@ -131,5 +143,25 @@ app.MapPost("/file/uploadFile", (JsonObject body) =>
         ? Result("2004001", Text(body, "fileUrl"), "success")
         : Result("4004001", null, "no file was uploaded at that URL");
 });
+
+// The update check: the newest client when the installed one is older.
+app.MapPost("/update/checkUpdate", (JsonObject body, HttpRequest req) =>
+{
+    if (updatePackage == null || !Version.TryParse(Text(body, "currentVersion"), out var current) || current >= Version.Parse(updateVersion))
+    {
+        return Result("2006001", null, "the client is up to date");
+    }
+    var info = new JsonObject
+    {
+        ["Version"] = updateVersion,
+        ["UpdateContent"] = "client " + updateVersion,
+        ["DownloadUri"] = BaseUrl(req) + "update/Client.zip",
+        ["Time"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+        ["Size"] = updatePackage.Length.ToString(),
+    };
+    return Result("2006000", info, "success");
+});
+
+app.MapGet("/update/Client.zip", () => updatePackage == null ? Results.NotFound() : Results.File(updatePackage, "application/zip", "Client.zip"));
 
 app.Run();
