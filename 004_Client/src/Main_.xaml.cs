@@ -145,6 +145,7 @@ namespace Client
                 System.Windows.Forms.MenuItem[] childen = new System.Windows.Forms.MenuItem[] { about, show, clsoe };
                 notifyIcon.ContextMenu = new System.Windows.Forms.ContextMenu(childen);
                 this.Loaded += MainⅡ_Loaded;
+                this.Dispatcher.ShutdownStarted += Dispatcher_ShutdownStarted;
                 this.Unloaded += MainⅡ_Unloaded;
             }
             catch (Exception ex)
@@ -166,6 +167,8 @@ namespace Client
             
             this.dynamicBrowser.NewWindow3 += new EventHandler<NewWindow3EventArgs>(DynamicBrowser_NewWindow3);
             this.recommendBrowser.NewWindow3 += new EventHandler<NewWindow3EventArgs>(DynamicBrowser_NewWindow3);
+            this.dynamicBrowser.Navigate(xmlhelper.GetXmlNode("DynamicUrl"));
+            this.recommendBrowser.Navigate(xmlhelper.GetXmlNode("RecommendUrl"));
         }
 
         private  void DynamicBrowser_NewWindow3(object sender, NewWindow3EventArgs e)

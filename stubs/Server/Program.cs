@@ -144,6 +144,11 @@ app.MapPost("/file/uploadFile", (JsonObject body) =>
         : Result("4004001", null, "no file was uploaded at that URL");
 });
 
+// The two pages the client shows.
+string Page(string title) => $"<html><head><meta charset=\"utf-8\"><title>{title}</title></head><body><h2>{title}</h2></body></html>";
+app.MapGet("/pages/dynamic", () => Results.Content(Page("动态"), "text/html; charset=utf-8"));
+app.MapGet("/pages/recommend", () => Results.Content(Page("新品推荐"), "text/html; charset=utf-8"));
+
 // The update check: the newest client when the installed one is older.
 app.MapPost("/update/checkUpdate", (JsonObject body, HttpRequest req) =>
 {
