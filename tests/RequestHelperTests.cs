@@ -38,6 +38,18 @@ namespace Tests
         }
 
         [Fact]
+        public void TheProcessListIsTakenAsSendProgressSendsIt()
+        {
+            string processes = new function().GetAllProgress();
+
+            var result = request.ConnectServer<Result<object>>("uploadProgress/uploadProgress", typeof(DataModel.ProcessesItem), typeof(Result<object>), server.URL,
+                new object[] { DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "PC-PROC-1", processes });
+
+            Assert.Contains(System.Diagnostics.Process.GetCurrentProcess().ProcessName, processes.Split(','));
+            Assert.Equal("2002000", result.code);
+        }
+
+        [Fact]
         public void ArgumentsThatFitNoConstructorThrowAndPostNothing()
         {
             // the seven values MainⅡ sent before orgId was added

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -45,10 +44,11 @@ namespace PSClient_final
             using (EventLog log = new EventLog("System"))
             using (XmlWriter writer = XmlWriter.Create(file, new XmlWriterSettings { Indent = true }))
             {
-                EventLogEntry[] entries = log.Entries.Cast<EventLogEntry>().ToArray();
+                EventLogEntryCollection entries = log.Entries;
                 writer.WriteStartElement("SystemLog");
-                foreach (EventLogEntry entry in entries.Skip(Math.Max(0, entries.Length - RecentEntries)))
+                for (int i = Math.Max(0, entries.Count - RecentEntries); i < entries.Count; i++)
                 {
+                    EventLogEntry entry = entries[i];
                     writer.WriteStartElement("Entry");
                     writer.WriteAttributeString("time", entry.TimeGenerated.ToString("yyyy-MM-dd HH:mm:ss"));
                     writer.WriteAttributeString("type", entry.EntryType.ToString());
