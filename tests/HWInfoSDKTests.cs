@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using HWInfoSDKDll;
 using Xunit;
 
@@ -108,6 +109,19 @@ namespace Tests
             Assert.Equal("Samsung SSD 980 1TB", disk.strName);
             Assert.Equal(3000000000u, disk.nSize);
             Assert.Equal(42, disk.nUsedNum);
+        }
+
+        [Fact]
+        public void CopyStructTakesAFullTextBufferWholeAndAMissingOneAsNull()
+        {
+            CommonData2.SYSTEMOVERVIEW record = new CommonData2.SYSTEMOVERVIEW();
+            record.m_bufComputer = Encoding.Unicode.GetBytes(new string('A', CommonData2.PCSTRING_LEN / 2));
+            SystemOverView overview = null;
+
+            CommonFun.CopyStruct(ref overview, record);
+
+            Assert.Equal(new string('A', CommonData2.PCSTRING_LEN / 2), overview.strComputer);
+            Assert.Null(overview.strOSVer);
         }
     }
 }

@@ -7,12 +7,13 @@ public class CommonFun
 {
     /// <summary>
     /// This decodes a zero-terminated UTF-16 buffer into a string. Text stops at the first two-byte
-    /// zero, and a buffer without one can read past its end. Converting Unicode to Unicode yields a
-    /// fresh byte array with the same content, whose address is then taken without pinning it.
+    /// zero, or at the end of a buffer that has none.
     /// </summary>
     public static string Byte2String(byte[] buff)
     {
-    	return Marshal.PtrToStringUni(Marshal.UnsafeAddrOfPinnedArrayElement(Encoding.Convert(Encoding.Unicode, Encoding.Unicode, buff),0));
+    	string text = Encoding.Unicode.GetString(buff);
+    	int end = text.IndexOf('\0');
+    	return end < 0 ? text : text.Substring(0, end);
     }
     /// <summary>
     /// Creates a new T1 and fills it from inStruct by field position: the i-th public field of T2
@@ -34,9 +35,8 @@ public class CommonFun
     	{
 
     		System.Object objValue = info_in[i].GetValue(inStruct);
-			// A null byte array, which is what an uninitialised struct holds, makes GetType throw
-			// here.
-			if (objValue.GetType()==typeof(byte[]))
+			// A null byte array, which is what an uninitialised struct holds, is copied as null.
+			if (objValue != null && objValue.GetType()==typeof(byte[]))
 			{
 				string value = CommonFun.Byte2String((byte[])objValue);
 				info[i].SetValue(obj_object, value);
