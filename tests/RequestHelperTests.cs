@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DataModels;
 using PSClient_final;
 using Xunit;
@@ -25,6 +26,14 @@ namespace Tests
 
             Assert.Equal("2005001", result.code);
             Assert.False(string.IsNullOrEmpty(result.data as string));
+        }
+
+        [Fact]
+        public void EachProblemTypeOfARepairHasAnIdOfItsOwn()
+        {
+            int[] ids = Enum.GetValues(typeof(ProblemEnum)).Cast<int>().ToArray();
+
+            Assert.Equal(ids.Length, ids.Distinct().Count());
         }
 
         [Fact]

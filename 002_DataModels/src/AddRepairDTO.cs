@@ -1,8 +1,7 @@
 namespace DataModels
 {
     /// <summary>
-    /// Values are not unique: 上不了网 shares 10 with 电脑蓝屏, so converting 10 back to a name cannot tell
-    /// the two apart.
+    /// Each problem type has a value of its own, so a value converts back to its one name.
     /// </summary>
     public enum ProblemEnum
     {
@@ -15,7 +14,7 @@ namespace DataModels
         电脑花屏 = 70,
         网络卡顿 = 80,
         电脑太卡 = 9,
-        上不了网 = 10,
+        上不了网 = 100,
         浏览器崩溃 = 11,
         其他 = 90
     }
