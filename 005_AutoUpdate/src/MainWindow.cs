@@ -95,8 +95,8 @@ namespace AutoUpdate
                 // taken as a reason to exit.
                 if (on_off)
                 {
-                    // The event is never reset after Set, so after the first completed cycle this
-                    // wait returns immediately.
+                    // UpdateClient resets the event when a cycle starts and sets it when the cycle
+                    // is over, so this wait lasts until the update is done.
                     mu.WaitOne();
                 }
                 var pp = Process.GetProcessesByName("FennotixClient");
@@ -196,6 +196,7 @@ namespace AutoUpdate
             {
                 // Marks the update as in progress for the watcher until on_off is cleared after
                 // the cleanup pause.
+                mu.Reset();
                 on_off = true;
                 if (Directory.Exists(path2 + "Client111")) { System.IO.Directory.Delete(path2 + "Client111", true); }
 
