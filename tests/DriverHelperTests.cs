@@ -46,12 +46,12 @@ namespace Tests
         }
 
         [Fact]
-        public void AnEntryWithoutDriverVersionGivesEmpty()
+        public void AnEntryWithoutDriverVersionIsPassedOver()
         {
             Write(Audio, "0000", "Realtek High Definition Audio", null);
             Write(Audio, "0001", "Realtek USB Audio", "6.3.9600.2");
 
-            Assert.Equal("", DriverHelper.getIntelCard("声卡"));
+            Assert.Equal("Realtek USB Audio|6.3.9600.2", DriverHelper.getIntelCard("声卡"));
         }
 
         [Fact]

@@ -43,14 +43,14 @@ namespace Client_Function
                         Console.WriteLine("只有一个集显");
                         for (int i = 0; i < data.Length; i++)
                         {
-                            RegistryKey key = Registry.LocalMachine.OpenSubKey(data[i]);
+                            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(data[i]))
                             if (key != null)
                             {
                                 var DriverDesc = (string)key.GetValue("DriverDesc");
                                 var DriverVersion = (string)key.GetValue("DriverVersion");
                                 if (DriverDesc != null && DriverVersion != null)
                                 {
-                                    string deviceInfo = DriverDesc + "| " + DriverVersion;
+                                    string deviceInfo = DriverDesc + "|" + DriverVersion;
                                     if (DriverDesc.Contains("ntel"))
                                     {
                                         Console.WriteLine(deviceInfo);
@@ -60,7 +60,7 @@ namespace Client_Function
                                 else
                                 {
                                     Console.WriteLine("获取设备信息失败或信息残缺");
-                                    return "";
+                                    continue;
                                 }
                             }
                         }
@@ -70,7 +70,7 @@ namespace Client_Function
                         Console.WriteLine("只有一个独显");
                         for (int i = 0; i < data.Length; i++)
                         {
-                            RegistryKey key = Registry.LocalMachine.OpenSubKey(data[i]);
+                            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(data[i]))
                             if (key != null)
                             {
                                 var DriverDesc = (string)key.GetValue("DriverDesc");
@@ -95,7 +95,7 @@ namespace Client_Function
                                 else
                                 {
                                     Console.WriteLine("获取设备信息失败或信息残缺");
-                                    return "";
+                                    continue;
                                 }
                             }
                         }
@@ -127,7 +127,7 @@ namespace Client_Function
                 
                 for (int i = 0; i < data.Length; i++)
                 {
-                    RegistryKey key = Registry.LocalMachine.OpenSubKey(data[i]);
+                    using (RegistryKey key = Registry.LocalMachine.OpenSubKey(data[i]))
                     if (key != null)
                     {
                         var DriverDesc = (string)key.GetValue("DriverDesc");
@@ -145,7 +145,7 @@ namespace Client_Function
                         else
                         {
                             Console.WriteLine("获取设备信息失败或信息残缺");
-                            return "";
+                            continue;
                         }
                     }
                 }
@@ -167,7 +167,7 @@ namespace Client_Function
 
                 for (int i = 0; i < data.Length; i++)
                 {
-                    RegistryKey key = Registry.LocalMachine.OpenSubKey(data[i]);
+                    using (RegistryKey key = Registry.LocalMachine.OpenSubKey(data[i]))
                     if (key != null)
                     {
                         var DriverDesc = (string)key.GetValue("DriverDesc");
@@ -185,7 +185,7 @@ namespace Client_Function
                         else
                         {
                             Console.WriteLine("获取设备信息失败或信息残缺");
-                            return "";
+                            continue;
                         }
                     }
                 }
@@ -206,12 +206,13 @@ namespace Client_Function
         public static void GetGpuType(ref string gpuType, ref int number)
         {
             string gpus = "";
-            ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_VideoController");
-            ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get(); ;
+            using (ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_VideoController"))
+            using (ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get())
             foreach (ManagementObject mo in managementObjectCollection)
             {
                 number = number + 1;
                 gpus = gpus + (string)mo["Name"] + "|";
+                mo.Dispose();
             }
             //去掉尾部多余符号
             if (gpus.Length > 0)
@@ -239,8 +240,9 @@ namespace Client_Function
                     }
                      var DriverDesc = (string)key.GetValue("DriverDesc");
                      var DriverVersion = (string)key.GetValue("DriverVersion");
+                     key.Close();
                 
-                    if (DriverDesc.Contains("ntel"))
+                    if (DriverDesc != null && DriverDesc.Contains("ntel"))
                     {
                         device = DriverDesc + "|" + DriverVersion;
                         Console.WriteLine(device);
@@ -267,8 +269,9 @@ namespace Client_Function
                 }
                 var DriverDesc = (string)key.GetValue("DriverDesc");
                 var DriverVersion = (string)key.GetValue("DriverVersion");
+                key.Close();
 
-                if (DriverDesc.Contains("NVIDIA") || DriverDesc.Contains("AMD"))
+                if (DriverDesc != null && (DriverDesc.Contains("NVIDIA") || DriverDesc.Contains("AMD")))
                 {
                     device = DriverDesc + "|" + DriverVersion;
                     Console.WriteLine(device);
