@@ -48,6 +48,8 @@ namespace Client
         Thread getRamUseage;
         Thread getCpuTemp;
         Thread getCpuUseage;
+        ManualResetEvent pageShown = new ManualResetEvent(true);
+        ManualResetEvent ramRefresh = new ManualResetEvent(true);
         string path = AppDomain.CurrentDomain.BaseDirectory;
         PSClient_final.RequestHelper request = new PSClient_final.RequestHelper();
         int postTime = 1;
@@ -216,6 +218,7 @@ namespace Client
             }
             catch
             {
+                Environment.Exit(0);
             }
 
         }
@@ -245,9 +248,7 @@ namespace Client
             {
                 if (this.Visibility == Visibility.Visible)
                 {
-                    getCpuTemp.Resume();
-                    getCpuUseage.Resume();
-                    getRamUseage.Resume();
+                    pageShown.Set();
                 }
             }
             catch
@@ -320,9 +321,7 @@ namespace Client
         {
             var window = Parent as Window;
             window.Visibility = Visibility.Collapsed;
-            getCpuTemp.Suspend();
-            getCpuUseage.Suspend();
-            getRamUseage.Suspend();
+            pageShown.Reset();
         }
 
         #region 事件委托
@@ -530,7 +529,8 @@ namespace Client
                 gputemp = (float)Convert.ToDouble(gPUTemperature);//核显
                 hddtemp = (float)Convert.ToDouble(hDD0Temperature);//硬盘
                 cpuFan = (float)Convert.ToDouble(cpuFanRpms);//cpu风扇
-                cpurate = (float)Convert.ToDouble(gpuFanRpms);//显卡风扇
+                cpurate = cpuuseage;//CPU占用率
+                mbTemp = (float)Convert.ToDouble(mbTemperatures);//主板温度
             }
             catch (Exception e)
             {
@@ -622,6 +622,7 @@ namespace Client
             double RefreshMainRate =Convert.ToDouble(xmlhelper.GetXmlNode("RefreshMainRate"));
             while (true)
             {
+                pageShown.WaitOne();
                 try
                 {
                     float temp = 0;
@@ -676,6 +677,7 @@ namespace Client
             double RefreshMainRate = Convert.ToDouble(xmlhelper.GetXmlNode("RefreshMainRate"));
             while (true)
             {
+                pageShown.WaitOne();
                 try
                 {
                     string cpuTemp1 = performanceCounter.NextValue().ToString();
@@ -713,7 +715,8 @@ namespace Client
             double RefreshMainRate = Convert.ToDouble(xmlhelper.GetXmlNode("RefreshMainRate"));
             while (true)
             {
-               
+                pageShown.WaitOne();
+                ramRefresh.WaitOne();
                 try
                 {
                     float ramAbleFloat = info.PhysicalMemory();
@@ -1157,16 +1160,18 @@ namespace Client
                 accerlator.IsEnabled = false;
                 ramused = Convert.ToInt32(ramUse.Content.ToString().Substring(0, ramUse.Content.ToString().Length - 1));
                 tamusedTemporary = ramused;
-                getRamUseage.Suspend();
+                ramRefresh.Reset();
                 timerIncrise.Interval = TimeSpan.FromMilliseconds(20);
                 timerDecrise.Interval = TimeSpan.FromMilliseconds(20);
+                timerDecrise.Tick -= Timer_Tick;
+                timerIncrise.Tick -= TimerIncrise_Tick;
                 timerDecrise.Tick += Timer_Tick;
                 timerIncrise.Tick += TimerIncrise_Tick;
                 timerDecrise.Start();
                 log.Info($"{DateTime.Now} Clean ram success");
                 info.ClearMemory();
                 accerlator.IsEnabled = true;
-                getRamUseage.Resume();
+                ramRefresh.Set();
             }
             catch (Exception ex)
             {
@@ -1177,7 +1182,7 @@ namespace Client
         private void TimerIncrise_Tick(object sender, EventArgs e)
         {
 
-            if (tamusedTemporary < (ramused - 5))
+            if (tamusedTemporary > (ramused - 5))
             {
                 timerIncrise.Stop();
             }
@@ -1599,7 +1604,8 @@ namespace Client
                 Grid grid = (Grid)sender;
                 if (grid.Visibility == Visibility.Visible)
                 {
-
+                    CanUpdate.Children.Clear();
+                    CannotUpdate.Children.Clear();
                     //显卡行
                     string GPUVersion = Client_Function.DriverHelper.getIntelCard("显卡");
                     string[] GPUVersionSplit = GPUVersion.Split('|');
@@ -1696,7 +1702,7 @@ namespace Client
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex);
+                log.Error($"{DateTime.Now} Get driver update info failed,reason:{ex.Message}");
             }
         }
         public List<DriveReturn> GetDriveUpdateLists(DriveSend driveSend)
@@ -1739,25 +1745,28 @@ namespace Client
                         {
                             throw new ArgumentException("Invalid driver file name");
                         }
-                        Stream Stream = webResponse.GetResponseStream(); //获取网络流
-                        Stream stream = new System.IO.FileStream(fileName, System.IO.FileMode.Create);    //创建本地文件写入流
-                        byte[] tempBytes = new byte[1024];           //定义缓冲字节流
-                        long barValue = 0;
-                        var size = Stream.Read(tempBytes, 0, tempBytes.Length);
-                        while (size > 0)//读取网络文件
+                        using (webResponse)
+                        using (Stream Stream = webResponse.GetResponseStream()) //获取网络流
+                        using (Stream stream = new System.IO.FileStream(fileName, System.IO.FileMode.Create))    //创建本地文件写入流
                         {
-                            stream.Write(tempBytes, 0, size);         //将缓冲字节流输入到本地文件流
-                            barValue += size;
-                            line.Dispatcher.BeginInvoke(new Action(() =>
+                            byte[] tempBytes = new byte[1024];           //定义缓冲字节流
+                            long barValue = 0;
+                            var size = Stream.Read(tempBytes, 0, tempBytes.Length);
+                            while (size > 0)//读取网络文件
                             {
+                                stream.Write(tempBytes, 0, size);         //将缓冲字节流输入到本地文件流
+                                barValue += size;
+                                line.Dispatcher.BeginInvoke(new Action(() =>
+                                {
 
-                                line.progress.Width = (double)barValue / line.MaxValue * 70;
-                            }));
-                            size = Stream.Read(tempBytes, 0, tempBytes.Length);
+                                    line.progress.Width = (double)barValue / line.MaxValue * 70;
+                                }));
+                                size = Stream.Read(tempBytes, 0, tempBytes.Length);
+                            }
+
+                            Stream.Close();            //关闭网络读取流
+                            stream.Close();             //关闭本地文件流
                         }
-
-                        Stream.Close();            //关闭网络读取流
-                        stream.Close();             //关闭本地文件流
                         log.Info($"{DateTime.Now} Download driver success");
                     }
                     catch (Exception ex)

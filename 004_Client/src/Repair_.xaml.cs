@@ -188,9 +188,9 @@ namespace Client
             }
             catch (Exception ex)
             {
-                // Exceptions are logged and not shown, so the user gets no message when the
-                // request throws.
+                // Exceptions are logged, and the user is told that the submission failed.
                 this.log.Error(string.Format("{0} Click submit button failed,reason:{1}",DateTime.Now,ex.ToString()));
+                MessageBox.Show("提交失败，请重试");
             }
            
         }
