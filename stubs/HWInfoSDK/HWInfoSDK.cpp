@@ -1,4 +1,4 @@
-// Stand-in for the native hardware SDK HWInfoSDK.dll that 003_HWInfoSDKDll's CHardwareInfoInterface
+// Stand-in for the native hardware SDK HWInfoSDK.dll that HWInfoSDKDll's CHardwareInfoInterface
 // wraps. It has no readings of its own: CreateHardwareInfo reads a plain text data file, whose path
 // the environment variable HWINFOSDK_DATA gives, and returns null without one. Each Get method fills
 // its record in CommonData2's layout (packed as declared, text as UTF-16 in 1024-byte buffers) from
