@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Writes driver entries under the class keys that getIntelCard reads; Mono keeps the registry
+    /// Writes driver entries under the class keys that GetDriverInfo reads; Mono keeps the registry
     /// in files, and each test removes the keys it wrote.
     /// </summary>
     public class DriverHelperTests : IDisposable
@@ -41,8 +41,8 @@ namespace Tests
             Write(Net, "0000", "WAN Miniport (IP)", "10.0.19041.1");
             Write(Net, "0001", "Realtek PCIe GbE Family Controller", "10.50.511.2021");
 
-            Assert.Equal("Realtek High Definition Audio|6.0.9239.1", DriverHelper.getIntelCard("声卡"));
-            Assert.Equal("Realtek PCIe GbE Family Controller|10.50.511.2021", DriverHelper.getIntelCard("网卡"));
+            Assert.Equal("Realtek High Definition Audio|6.0.9239.1", DriverHelper.GetDriverInfo("声卡"));
+            Assert.Equal("Realtek PCIe GbE Family Controller|10.50.511.2021", DriverHelper.GetDriverInfo("网卡"));
         }
 
         [Fact]
@@ -51,7 +51,7 @@ namespace Tests
             Write(Audio, "0000", "Realtek High Definition Audio", null);
             Write(Audio, "0001", "Realtek USB Audio", "6.3.9600.2");
 
-            Assert.Equal("Realtek USB Audio|6.3.9600.2", DriverHelper.getIntelCard("声卡"));
+            Assert.Equal("Realtek USB Audio|6.3.9600.2", DriverHelper.GetDriverInfo("声卡"));
         }
 
         [Fact]

@@ -1607,7 +1607,7 @@ namespace Client
                     CanUpdate.Children.Clear();
                     CannotUpdate.Children.Clear();
                     //显卡行
-                    string GPUVersion = Client_Function.DriverHelper.getIntelCard("显卡");
+                    string GPUVersion = Client_Function.DriverHelper.GetDriverInfo("显卡");
                     string[] GPUVersionSplit = GPUVersion.Split('|');
                     DriveSend gpu = new DriveSend() { driverName = GPUVersionSplit[0], driverType = "显卡", driverVersion = GPUVersionSplit[1].Trim() };
                     List<DriveReturn> gpuUpdate = GetDriveUpdateLists(gpu);
@@ -1638,7 +1638,7 @@ namespace Client
                         CanUpdate.Children.Add(GPULine);
                     }
                     //声卡行
-                    string soundCard = Client_Function.DriverHelper.getIntelCard("声卡");
+                    string soundCard = Client_Function.DriverHelper.GetDriverInfo("声卡");
                     string[] soundCardSplit = soundCard.Split('|');
                     DriveSend sc = new DriveSend() { driverName = soundCardSplit[0], driverType = "声卡", driverVersion = soundCardSplit[1].Trim() };
                     List<DriveReturn> scUpdate = GetDriveUpdateLists(sc);
@@ -1669,7 +1669,7 @@ namespace Client
                     }
                     //网卡行
 
-                    string netCard = Client_Function.DriverHelper.getIntelCard("网卡");
+                    string netCard = Client_Function.DriverHelper.GetDriverInfo("网卡");
                     string[] netCardSplit = netCard.Split('|');
                     DriveSend nc = new DriveSend() { driverName = netCardSplit[0], driverType = "网卡", driverVersion = netCardSplit[1].Trim() };
                     List<DriveReturn> ncUpdate = GetDriveUpdateLists(nc);

@@ -11,7 +11,7 @@ namespace Client_Function
         /// <summary>
         /// 获取显卡、声卡或网卡的驱动信息，返回：驱动名称|驱动版本号
         /// </summary>
-        public static string getIntelCard(string deviceType)
+        public static string GetDriverInfo(string deviceType)
         {
             string[] data =new string[10];
             
