@@ -29,7 +29,6 @@ using System.Windows.Documents;
 using VelveNix;
 using HWInfoSDKDll;
 using System.Windows.Forms.Integration;
-using Client;
 namespace Client
 {
     /// <summary>
@@ -138,14 +137,14 @@ namespace Client
                 notifyIcon.MouseDoubleClick += NotifyIcon_Click;
                 notifyIcon.Icon = new System.Drawing.Icon(path + "fennotix_icon.ico");
               
-                System.Windows.Forms.MenuItem clsoe = new System.Windows.Forms.MenuItem("退出");
+                System.Windows.Forms.MenuItem close = new System.Windows.Forms.MenuItem("退出");
                 System.Windows.Forms.MenuItem about = new System.Windows.Forms.MenuItem("关于本软件");
                 System.Windows.Forms.MenuItem show = new System.Windows.Forms.MenuItem("显示主界面");
                 about.Click += new EventHandler(About_Click);
-                clsoe.Click += new EventHandler(CloseWindow);
+                close.Click += new EventHandler(CloseWindow);
                 show.Click += new EventHandler(Show_Click);
-                System.Windows.Forms.MenuItem[] childen = new System.Windows.Forms.MenuItem[] { about, show, clsoe };
-                notifyIcon.ContextMenu = new System.Windows.Forms.ContextMenu(childen);
+                System.Windows.Forms.MenuItem[] children = new System.Windows.Forms.MenuItem[] { about, show, close };
+                notifyIcon.ContextMenu = new System.Windows.Forms.ContextMenu(children);
                 this.Loaded += MainⅡ_Loaded;
                 this.Dispatcher.ShutdownStarted += Dispatcher_ShutdownStarted;
                 this.Unloaded += MainⅡ_Unloaded;
@@ -233,7 +232,7 @@ namespace Client
                 window.Activate();
                 log.Info($"{DateTime.Now} Click notify icon success");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
                 log.Error($"{DateTime.Now} Click notify icon false");
@@ -419,7 +418,7 @@ namespace Client
         #region 获取信息
         public void SendInfoTimer()
         {
-            double RefreshMainRate = Convert.ToDouble(xmlhelper.GetXmlNode("UploadPCStateRate"));
+            double UploadPCStateRate = Convert.ToDouble(xmlhelper.GetXmlNode("UploadPCStateRate"));
             Thread.Sleep(10000);
             while (true)
             {
@@ -439,7 +438,7 @@ namespace Client
                 {
                     log.Error($"{DateTime.Now} Send hardware message fail,reason:{ex.Message}");
                 }
-                Thread.Sleep(TimeSpan.FromMinutes(RefreshMainRate));
+                Thread.Sleep(TimeSpan.FromMinutes(UploadPCStateRate));
 
             }
         }
@@ -625,9 +624,7 @@ namespace Client
                 pageShown.WaitOne();
                 try
                 {
-                    float temp = 0;
-       
-                    string CPUTemperature = GetCPUGetCPUTemperature();
+                    string CPUTemperature = GetCPUTemperature();
                     this.Dispatcher.BeginInvoke(new Action(() =>
                     {
                         cpuTemp.Content = CPUTemperature+"℃";
@@ -651,7 +648,7 @@ namespace Client
 
         }
 
-        private string GetCPUGetCPUTemperature()
+        private string GetCPUTemperature()
         {
             try
             {
@@ -1048,8 +1045,8 @@ namespace Client
 
         private void UpdateHardwareInfo()
         {
-            bool  IsHashChange = info.UpdateHardwareInfo(URL, orgid, pcid,true);
-            if (IsHashChange == true)
+            bool unchanged = info.UpdateHardwareInfo(URL, orgid, pcid,true);
+            if (unchanged)
             {
                 log.Info($"{DateTime.Now} No hardWare changed");
 
@@ -1340,8 +1337,7 @@ namespace Client
 
         private void ResetMenu()
         {
-            showMenu.Background = new System.Windows.Media.SolidColorBrush(System
-     .Windows.Media.Color.FromRgb(255, 255, 255));
+            showMenu.Background = new System.Windows.Media.SolidColorBrush(colorwhite);
             MenuIcon.Source = menuIcon;
             Menu.Visibility = Visibility.Hidden;
             hostDynamic.Visibility = Visibility.Hidden;
@@ -1487,8 +1483,7 @@ namespace Client
                     }
                     else
                     {
-                        showMenu.Background = new System.Windows.Media.SolidColorBrush(System
-    .Windows.Media.Color.FromRgb(255, 255, 255));
+                        showMenu.Background = new System.Windows.Media.SolidColorBrush(colorwhite);
                         MenuIcon.Source = menuIcon;
                         Menu.Visibility = Visibility.Hidden;
                         hostDynamic.Visibility = Visibility.Hidden;
@@ -1509,8 +1504,7 @@ namespace Client
                     }
                     else if (Menu.Visibility == Visibility.Hidden && hostDynamic.Visibility == Visibility.Visible)
                     {
-                        showMenu.Background = new System.Windows.Media.SolidColorBrush(System
-    .Windows.Media.Color.FromRgb(255, 255, 255));
+                        showMenu.Background = new System.Windows.Media.SolidColorBrush(colorwhite);
                         MenuIcon.Source = menuIcon;
                         Menu.Visibility = Visibility.Hidden;
                         hostDynamic.Visibility = Visibility.Hidden;
@@ -1530,8 +1524,7 @@ namespace Client
                     }
                     else if (Menu.Visibility == Visibility.Hidden && hostRecommend.Visibility == Visibility.Visible)
                     {
-                        showMenu.Background = new System.Windows.Media.SolidColorBrush(System
-    .Windows.Media.Color.FromRgb(255, 255, 255));
+                        showMenu.Background = new System.Windows.Media.SolidColorBrush(colorwhite);
                         MenuIcon.Source = menuIcon;
                         Menu.Visibility = Visibility.Hidden;
                         hostDynamic.Visibility = Visibility.Hidden;
