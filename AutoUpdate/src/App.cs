@@ -18,11 +18,11 @@ namespace AutoUpdate
                 // skips the exit watcher.
                 if (e.Args.Length > 0)
                 {
-                    MainWindow startup = new MainWindow(e.Args);
+                    new MainWindow(e.Args);
                 }
                 else
                 {
-                    MainWindow startup = new MainWindow();
+                    new MainWindow();
                 }
             }
             catch (System.Exception ex)

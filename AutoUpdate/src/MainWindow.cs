@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -20,9 +19,9 @@ namespace AutoUpdate
         private PSClient_final.function info = new PSClient_final.function();
         private string path = System.Windows.Forms.Application.ExecutablePath;
 
-        private string path2 = AppDomain.CurrentDomain.BaseDirectory;
+        private string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
         private PSClient_final.Xmlhelper Xmlhelper = new PSClient_final.Xmlhelper();
-        private ManualResetEvent mu = new ManualResetEvent(false);
+        private ManualResetEvent updateDone = new ManualResetEvent(false);
 
         private bool on_off = false;
 
@@ -39,9 +38,7 @@ namespace AutoUpdate
 
             // A count above one means another instance is already running, so this one shuts down
             // without touching the client.
-            var pp = Process.GetProcessesByName("LorraLio");
-            int ProcessCount = pp.Count();
-            if (ProcessCount > 1)
+            if (Process.GetProcessesByName("LorraLio").Length > 1)
             {
                 System.Windows.Application.Current.Shutdown();
             }
@@ -56,9 +53,9 @@ namespace AutoUpdate
 
                     // Leftover files from an interrupted update are removed before the client is
                     // started.
-                    if (Directory.Exists(path2 + "Client111"))
+                    if (Directory.Exists(baseDirectory + "Client111"))
                     {
-                        System.IO.Directory.Delete(path2 + "Client111", true);
+                        System.IO.Directory.Delete(baseDirectory + "Client111", true);
                     }
                     MainStart("start");
                     // The watcher runs on its own thread because UpdateClient below blocks this
@@ -97,11 +94,9 @@ namespace AutoUpdate
                 {
                     // UpdateClient resets the event when a cycle starts and sets it when the cycle
                     // is over, so this wait lasts until the update is done.
-                    mu.WaitOne();
+                    updateDone.WaitOne();
                 }
-                var pp = Process.GetProcessesByName("FennotixClient");
-                int ProcessCount = pp.Count();
-                if (ProcessCount < 1)
+                if (Process.GetProcessesByName("FennotixClient").Length < 1)
                 {
                     log.Info(string.Format("{0} Update program exit", DateTime.Now));
 
@@ -126,9 +121,7 @@ namespace AutoUpdate
         /// <param name="args">The arguments.</param>
         public MainWindow(string[] args)
         {
-            var pp = Process.GetProcessesByName("LorraLio");
-            int ProcessCount = pp.Count();
-            if (ProcessCount > 1)
+            if (Process.GetProcessesByName("LorraLio").Length > 1)
             {
                 System.Windows.Application.Current.Shutdown();
             }
@@ -145,9 +138,9 @@ namespace AutoUpdate
                     log = log4net.LogManager.GetLogger("Update.Logging");
 
 
-                    if (Directory.Exists(path2 + "Client111"))
+                    if (Directory.Exists(baseDirectory + "Client111"))
                     {
-                        System.IO.Directory.Delete(path2 + "Client111", true);
+                        System.IO.Directory.Delete(baseDirectory + "Client111", true);
                     }
                     // No watcher thread is started here, so with arguments the updater never exits
                     // on its own when the client closes.
@@ -196,15 +189,15 @@ namespace AutoUpdate
             {
                 // Marks the update as in progress for the watcher until on_off is cleared after
                 // the cleanup pause.
-                mu.Reset();
+                updateDone.Reset();
                 on_off = true;
-                if (Directory.Exists(path2 + "Client111")) { System.IO.Directory.Delete(path2 + "Client111", true); }
+                if (Directory.Exists(baseDirectory + "Client111")) { System.IO.Directory.Delete(baseDirectory + "Client111", true); }
 
                 try
                 {
                     // Without software.xml one level above, the loop waits an extra hour before
                     // the usual interval.
-                    if (File.Exists(path2 + @"..\software.xml"))
+                    if (File.Exists(baseDirectory + @"..\software.xml"))
                     {
 
                         string reason = "";
@@ -213,7 +206,7 @@ namespace AutoUpdate
 
                             // The client is started again only when UpdateClient returns true; an
                             // empty reason means success with no warning.
-                            Process.Start(path2 + @"..\Client\FennotixClient.exe", "start");
+                            Process.Start(baseDirectory + @"..\Client\FennotixClient.exe", "start");
                             if (reason == "")
                             {
                                 log.Info(string.Format("{0} Update success", DateTime.Now));
@@ -244,7 +237,7 @@ namespace AutoUpdate
 
                 }
 
-                if (Directory.Exists(path2 + "Client111")) { System.IO.Directory.Delete(path2 + "Client111", true); }
+                if (Directory.Exists(baseDirectory + "Client111")) { System.IO.Directory.Delete(baseDirectory + "Client111", true); }
                 // This relative path is resolved against the current working directory, not the
                 // base directory.
                 if (File.Exists("Client.zip")) { File.Delete("Client.zip"); }
@@ -252,7 +245,7 @@ namespace AutoUpdate
                 // may check for it again.
                 Thread.Sleep(10000);
                 on_off = false;
-                mu.Set();
+                updateDone.Set();
                 Thread.Sleep(TimeSpan.FromHours(checkvalue));
             }
 
@@ -260,7 +253,7 @@ namespace AutoUpdate
         private void MainStart(string arg)
         {
             // The client is expected in a Client folder next to this program's folder.
-            string path = path2 + @"..\Client\FennotixClient.exe";
+            string path = baseDirectory + @"..\Client\FennotixClient.exe";
             try
             {
                 Process.Start(path, arg);
