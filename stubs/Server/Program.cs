@@ -1,4 +1,4 @@
-// Replacement of the vendor's server that the client (004) and the updater (005) talk to. It keeps
+// Replacement of the vendor's server that the client and the updater talk to. It keeps
 // what it is sent in memory and answers Result {code, data, msg} as the callers read it.
 // Start: dotnet run --project stubs/Server -- --urls http://127.0.0.1:5080
 //        [--UpdatePackage <folder of the newest client> --UpdateVersion <its version>]
