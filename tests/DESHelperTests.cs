@@ -9,20 +9,20 @@ namespace Tests
         [Fact]
         public void EncryptThenDecryptWithTheSameKeyGivesTheTextBack()
         {
-            string cipher = DESHelper.MD5Encrypt("pcid=PC-0001;org=7", "12345678");
+            string cipher = DESHelper.DESEncrypt("pcid=PC-0001;org=7", "12345678");
 
             Assert.NotEqual("pcid=PC-0001;org=7", cipher);
-            Assert.Equal("pcid=PC-0001;org=7", DESHelper.MD5Decrypt(cipher, "12345678"));
+            Assert.Equal("pcid=PC-0001;org=7", DESHelper.DESDecrypt(cipher, "12345678"));
         }
 
         [Fact]
         public void DecryptWithAnotherKeyDoesNotGiveTheTextBack()
         {
-            string cipher = DESHelper.MD5Encrypt("pcid=PC-0001;org=7", "12345678");
+            string cipher = DESHelper.DESEncrypt("pcid=PC-0001;org=7", "12345678");
             string other = null;
             try
             {
-                other = DESHelper.MD5Decrypt(cipher, "87654321");
+                other = DESHelper.DESDecrypt(cipher, "87654321");
             }
             catch (CryptographicException)
             {

@@ -17,7 +17,7 @@ namespace Client_Function
         /// <param name="pToEncrypt"></param>
         /// <param name="sKey"></param>
         /// <returns></returns>
-        public static string MD5Encrypt(string pToEncrypt, string sKey)
+        public static string DESEncrypt(string pToEncrypt, string sKey)
         {
             DESCryptoServiceProvider des = new DESCryptoServiceProvider();
             byte[] inputByteArray = Encoding.UTF8.GetBytes(pToEncrypt);
@@ -41,7 +41,7 @@ namespace Client_Function
         /// <param name="pToDecrypt"></param>
         /// <param name="sKey"></param>
         /// <returns></returns>
-        public static string MD5Decrypt(string pToDecrypt, string sKey)
+        public static string DESDecrypt(string pToDecrypt, string sKey)
         {
             DESCryptoServiceProvider des = new DESCryptoServiceProvider();
             byte[] inputByteArray = new byte[pToDecrypt.Length / 2];
