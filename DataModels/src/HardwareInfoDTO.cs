@@ -1,5 +1,3 @@
-using DataModels;
-
 namespace DataModels
 {
     /// <summary>
