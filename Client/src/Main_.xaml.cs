@@ -38,7 +38,7 @@ namespace Client
     {
         ILog log = null;
         int ramused = 0;
-        int tamusedTemporary = 0;
+        int ramusedTemporary = 0;
         PerformanceCounter performanceCounter = new PerformanceCounter("Processor", "% Processor Time", "_Total");
         PSClient_final.function info = new PSClient_final.function();
         PSClient_final.Xmlhelper xmlhelper = new PSClient_final.Xmlhelper();
@@ -1156,7 +1156,7 @@ namespace Client
             {
                 accerlator.IsEnabled = false;
                 ramused = Convert.ToInt32(ramUse.Content.ToString().Substring(0, ramUse.Content.ToString().Length - 1));
-                tamusedTemporary = ramused;
+                ramusedTemporary = ramused;
                 ramRefresh.Reset();
                 timerIncrise.Interval = TimeSpan.FromMilliseconds(20);
                 timerDecrise.Interval = TimeSpan.FromMilliseconds(20);
@@ -1179,29 +1179,29 @@ namespace Client
         private void TimerIncrise_Tick(object sender, EventArgs e)
         {
 
-            if (tamusedTemporary > (ramused - 5))
+            if (ramusedTemporary > (ramused - 5))
             {
                 timerIncrise.Stop();
             }
             else
             {
-                ramUse.Content = tamusedTemporary + "%";
-                tamusedTemporary++;
+                ramUse.Content = ramusedTemporary + "%";
+                ramusedTemporary++;
             }
 
         }
 
         private void Timer_Tick(object sender, EventArgs e)
         {
-            if (tamusedTemporary == 0)
+            if (ramusedTemporary == 0)
             {
                 timerDecrise.Stop();
                 timerIncrise.Start();
             }
             else
             {
-                ramUse.Content = tamusedTemporary + "%";
-                tamusedTemporary--;
+                ramUse.Content = ramusedTemporary + "%";
+                ramusedTemporary--;
 
             }
         }
