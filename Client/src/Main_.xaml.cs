@@ -346,7 +346,6 @@ namespace Client
                 eyeModeBottom.Background = normalBottom;
                 eyeModePer.Foreground = fore;
                 short nValue = (short)light.Value;
-                string sValue = nValue.ToString();
                 if (nValue == 40)
                 {
                     eyesProductedTitle.Background = modeSelected;
